@@ -78,9 +78,6 @@ public class EnemyInstantiate2 : MonoBehaviour {
 		// until the respawn runs, so one kill schedules only one respawn during the 4-second
 		// delay.
 		if (enemyIns1 == null && startInsEnemy1 && !isEnemyDied1) {
-			// Invoke looks the method up by its string name, so renaming a TopEnemyInvoke method
-			// silently stops that respawn.
-			Invoke ("TopEnemyInvoke1", 4f);
 			startInsEnemy1 = false;
 			// Each detected kill counts once per spawn slot. For example, a slot that has died
 			// four times reads 4.
@@ -88,36 +85,39 @@ public class EnemyInstantiate2 : MonoBehaviour {
 			// In build index 3, the fourth kill stops this slot from respawning, so its instance
 			// stays null from then on.
 			if (counter1 == 4 && Application.loadedLevel == 3) isEnemyDied1 = true;
+			// Invoke looks the method up by its string name, so renaming a TopEnemyInvoke method
+			// silently stops that respawn.
+			if (!isEnemyDied1) Invoke ("TopEnemyInvoke1", 4f);
 		}
 		if (enemyIns2 == null && startInsEnemy2  && !isEnemyDied2) {
-			Invoke ("TopEnemyInvoke2", 4f);
 			startInsEnemy2 = false;
 			counter2++;
 			if (counter2 == 4 && Application.loadedLevel == 3) isEnemyDied2 = true;
+			if (!isEnemyDied2) Invoke ("TopEnemyInvoke2", 4f);
 		}
 		if (enemyIns3 == null && startInsEnemy3  && !isEnemyDied3) {
-			Invoke ("TopEnemyInvoke3", 4f);
 			startInsEnemy3 = false;
 			counter3++;
 			if (counter3 == 4 && Application.loadedLevel == 3)isEnemyDied3 = true;
+			if (!isEnemyDied3) Invoke ("TopEnemyInvoke3", 4f);
 		}
 		if (enemyIns4 == null && startInsEnemy4  && !isEnemyDied4) {
-			Invoke ("TopEnemyInvoke4", 4f);
 			startInsEnemy4 = false;
 			counter4++;
 			if (counter4 == 4 && Application.loadedLevel == 3)isEnemyDied4 = true;
+			if (!isEnemyDied4) Invoke ("TopEnemyInvoke4", 4f);
 		}
 		if (enemyIns5 == null && startInsEnemy5  && !isEnemyDied5) {
-			Invoke ("TopEnemyInvoke5", 4f);
 			startInsEnemy5 = false;
 			counter5++;
 			if (counter5 == 4 && Application.loadedLevel == 3)isEnemyDied5 = true;
+			if (!isEnemyDied5) Invoke ("TopEnemyInvoke5", 4f);
 		}
 		if (enemyIns6 == null && startInsEnemy6  && !isEnemyDied6) {
-			Invoke ("TopEnemyInvoke6", 4f);
 			startInsEnemy6 = false;
 			counter6++;
 			if (counter6 == 4 && Application.loadedLevel == 3)isEnemyDied6 = true;
+			if (!isEnemyDied6) Invoke ("TopEnemyInvoke6", 4f);
 		}
 		// The action camera turns on as soon as all six counters reach four, even if a respawn is
 		// still pending.
@@ -170,7 +170,7 @@ public class EnemyInstantiate2 : MonoBehaviour {
 	public void Calling(){
 		PlayerPrefs.SetInt("clear",0);
 		if (Application.loadedLevelName =="level1") {
-			PlayerPrefs.SetInt("Level2",1);
+			PlayerPrefs.SetString("level1cleared","true");
 			Application.LoadLevel("level2");
 			Debug.Log("Proceed to next level");
 		}

@@ -1,0 +1,9 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class PlayerFire : MonoBehaviour
+{
+	// The weapon in hand, set by PlayerProperties.loadPlayerProperties.
+	public int SelWeapon;
+}
