@@ -1,6 +1,7 @@
 // A stand-in for the Unity engine: the engine's own part, which no script calls. The host runs
 // frames through it and clicks the screen, as the engine and the player would.
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 
 namespace UnityEngine
@@ -44,7 +45,7 @@ namespace UnityEngine
             List<MonoBehaviour> scripts = new List<MonoBehaviour>();
             foreach (GameObject gameObject in scene) {
                 if (gameObject.activeSelf) {
-                    scripts.AddRange(gameObject.components.FindAll(component => component is MonoBehaviour).ConvertAll(component => (MonoBehaviour)component));
+                    scripts.AddRange(gameObject.components.OfType<MonoBehaviour>());
                 }
             }
             foreach (MonoBehaviour script in scripts) {
