@@ -81,10 +81,10 @@ public class EnemyInstantiate : MonoBehaviour
         if (enemyIns1 == null && startInsEnemy1 && !isEnemyDied1) {
             Invoke("TopEnemyInvoke1", 4f);
             startInsEnemy1 = false;
-            // The first appearance counts too. At 2 the gate closes, so enemy 1 appears once and
+            // The first appearance counts too. From 2 on the gate closes, so enemy 1 appears once and
             // is replaced once.
             counter1++;
-            if (counter1 == 2) {
+            if (counter1 >= 2) {
                 isEnemyDied1 = true;
             }
         }
@@ -101,7 +101,7 @@ public class EnemyInstantiate : MonoBehaviour
             startInsEnemy3 = false;
             // Enemies 3 and 4 count in counter2 and counter3.
             counter2++;
-            if (counter2 == 2) {
+            if (counter2 >= 2) {
                 isEnemyDied3 = true;
             }
         }
@@ -110,7 +110,7 @@ public class EnemyInstantiate : MonoBehaviour
             Invoke("TopEnemyInvoke4", 4f);
             startInsEnemy4 = false;
             counter3++;
-            if (counter3 == 2) {
+            if (counter3 >= 2) {
                 isEnemyDied4 = true;
             }
         }

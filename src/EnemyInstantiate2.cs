@@ -126,8 +126,9 @@ public class EnemyInstantiate2 : MonoBehaviour {
 		}
 		// The level counts as cleared only when each of the six slots has four kills and no live
 		// instance.
-		if (counter1 == 4 && enemyIns1 == null && counter2 == 4 && enemyIns2 == null && counter3 == 4 && enemyIns3 == null && counter4 ==4 && enemyIns4 == null && counter5 == 4 && enemyIns5 == null && counter6 == 4 && enemyIns6 == null) {
+		if (Check && counter1 == 4 && enemyIns1 == null && counter2 == 4 && enemyIns2 == null && counter3 == 4 && enemyIns3 == null && counter4 ==4 && enemyIns4 == null && counter5 == 4 && enemyIns5 == null && counter6 == 4 && enemyIns6 == null) {
 			Debug.Log ("LevelClear");
+			Check = false;
 			PlayerPrefs.SetInt("clear",1);
 			if (Application.loadedLevelName =="level2")
 				Debug.Log("Game Over");

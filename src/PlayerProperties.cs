@@ -74,9 +74,11 @@ public class PlayerProperties : MonoBehaviour
 		}
 		else
 		{
-			// No stored choice (GetInt returns 0) falls back to SelWeapon 2 and writes 1, so later
-			// loads take the branch above.
+			// No stored choice (GetInt returns 0) falls back to SelWeapon 2 with GunMachine shown and
+			// writes 1, so later loads take the branch above.
 			SPlayerRotation.SelWeapon = 2;
+			GunMachine.SetActive(true);
+			GunTT.SetActive(false);
 			PlayerPrefs.SetInt("SelectedGun", 1);
 			PlayerPrefs.Save();
 		}

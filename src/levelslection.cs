@@ -23,15 +23,6 @@ public Texture Level4;
 
 public Texture nextbutton;
 
-/// <summary>
-/// The screen size is read once here, so every layout rect stays scaled to the size at creation.
-/// </summary>
-public levelslection()
-{
-SH = Screen.height;
-SW = Screen.width;
-}
- 
 public void Start()
 {
 counter = 0;
@@ -50,6 +41,8 @@ public void XYZ()
  
 public void OnGUI()
 {
+SH = Screen.height;
+SW = Screen.width;
 
 
 // IMGUI draws in call order, so this full-screen backdrop must come first to sit under everything

@@ -12,12 +12,6 @@ public GUISkin skins;
 private float SH; //screenheight
 private float SW;
 
-public loadLevel()
-{
-SH = Screen.height;
-SW = Screen.width;
-}
-
 public void Start()
 {
 
@@ -27,6 +21,8 @@ public void Update()
 }
 public void OnGUI()
 {
+SH = Screen.height;
+SW = Screen.width;
 
 		GUI.DrawTexture(new Rect(0, 0, SW, SH),bg);
 

@@ -88,6 +88,12 @@ public class JobTests
         Kill("enemy1", "enemy3", "enemy4");
         Wait(8);
         Assert.Equal(new[] { 0, 0, 0 }, new[] { Copies("enemy1"), Copies("enemy3"), Copies("enemy4") });
+        // Loaded again in the same session, the shared counts are past their caps: one copy each.
+        LimitedSpawner();
+        Wait(4.25f);
+        Kill("enemy1");
+        Wait(4.5f);
+        Assert.Equal(0, Copies("enemy1"));
     }
 
     [Fact]
@@ -182,13 +188,16 @@ public class JobTests
     }
 
     [Fact]
-    public void WithNoStoredGunTheMachineGunIsStoredAndShownOnTheNextLoad() {
+    public void WithNoStoredGunTheMachineGunIsShownAndStoredForTheNextLoad() {
         PlayerProperties player = Player();
+        player.GunTT.SetActive(true);
         player.loadPlayerProperties();
         Assert.Equal(2, player.SPlayerRotation.SelWeapon);
         Assert.Equal(1, PlayerPrefs.GetInt("SelectedGun"));
-        Assert.False(player.GunMachine.activeSelf);
+        Assert.True(player.GunMachine.activeSelf);
+        Assert.False(player.GunTT.activeSelf);
         player.GunTT.SetActive(true);
+        player.GunMachine.SetActive(false);
         player.loadPlayerProperties();
         Assert.Equal(2, player.SPlayerRotation.SelWeapon);
         Assert.True(player.GunMachine.activeSelf);
@@ -211,6 +220,9 @@ public class JobTests
         LevelSelection();
         Wait(0.25f);
         Assert.Equal("uLevel11", Engine.drawn[0].name);
+        Screen.width = 400;
+        Wait(0.25f);
+        Assert.Equal(400, Engine.drawn[0].rect.width);
         Press("play");
         Assert.Equal(0, PlayerPrefs.GetInt("LoadFromLevelSelection"));
         Assert.Equal(2, Application.loadedLevel);
@@ -242,6 +254,10 @@ public class JobTests
 
     [Fact]
     public void MapSelectionLoadsLevelOneAClearedLevelAndGoesBack() {
+        MapSelection();
+        Screen.height = 240;
+        Wait(0.25f);
+        Assert.Equal(240, Engine.drawn[0].rect.height);
         PlayerPrefs.SetString("level1cleared", "true");
         foreach ((string button, int scene) in new[] { ("level1", 2), ("level2", 3), ("back", 0) }) {
             MapSelection();
