@@ -81,8 +81,8 @@ public class EnemyInstantiate : MonoBehaviour
         if (enemyIns1 == null && startInsEnemy1 && !isEnemyDied1) {
             Invoke("TopEnemyInvoke1", 4f);
             startInsEnemy1 = false;
-            // The first appearance counts too. From 2 on the gate closes, so enemy 1 appears once and
-            // is replaced once.
+            // The first appearance counts too. From 2 on the gate closes, so enemy 1 appears once
+            // and is replaced once.
             counter1++;
             if (counter1 >= 2) {
                 isEnemyDied1 = true;
