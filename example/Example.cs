@@ -132,9 +132,9 @@ public static class Example
         return player;
     }
 
-    public static levelslection LevelSelection() {
+    public static LevelSelection LevelSelection() {
         Load(1);
-        return Script<levelslection>();
+        return Script<LevelSelection>();
     }
 
     public static loadLevel MapSelection() {

@@ -238,7 +238,7 @@ public class JobTests
 
     [Fact]
     public void ALockedPageHasNoPlayButtonAndNextStopsAtTheLastPage() {
-        levelslection menu = LevelSelection();
+        LevelSelection menu = LevelSelection();
         Wait(0.25f);
         Assert.False(Drawn("previous"));
         Press("next");

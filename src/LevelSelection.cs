@@ -2,7 +2,7 @@ using System;
 using UnityEngine;
 
 [Serializable]
-public class levelslection : MonoBehaviour
+public class LevelSelection : MonoBehaviour
 {
 private float SH; //screenheight
 private float SW;
