@@ -35,10 +35,6 @@ public void Update()
 {
 }
 
-public void XYZ()
-{
-}
- 
 public void OnGUI()
 {
 SH = Screen.height;

@@ -83,12 +83,4 @@ public class PlayerProperties : MonoBehaviour
 			PlayerPrefs.Save();
 		}
 	}
-
-	public PlayerProperties()
-	{
-	}
-
-	public virtual void Main()
-	{
-	}
 }
