@@ -24,20 +24,13 @@ public class DinoEnemySpawner : MonoBehaviour
 
     private GameObject enemyIns4;
 
-    public bool startInsEnemy1;
+    public bool startInsEnemy1 = true;
 
-    public bool startInsEnemy2;
+    public bool startInsEnemy2 = true;
 
-    public bool startInsEnemy3;
+    public bool startInsEnemy3 = true;
 
-    public bool startInsEnemy4;
-
-    public DinoEnemySpawner(): base() {
-        startInsEnemy1 = true;
-        startInsEnemy2 = true;
-        startInsEnemy3 = true;
-        startInsEnemy4 = true;
-    }
+    public bool startInsEnemy4 = true;
 
     public virtual void Start() {
         // GameObject.Find looks up by name, so a renamed spawn point makes this throw.

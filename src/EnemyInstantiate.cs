@@ -48,27 +48,13 @@ public class EnemyInstantiate : MonoBehaviour
 
     private GameObject enemyIns4;
 
-    public bool startInsEnemy1;
+    public bool startInsEnemy1 = true;
 
-    public bool startInsEnemy2;
+    public bool startInsEnemy2 = true;
 
-    public bool startInsEnemy3;
+    public bool startInsEnemy3 = true;
 
-    public bool startInsEnemy4;
-
-    public EnemyInstantiate(): base() {
-        startInsEnemy1 = true;
-        startInsEnemy2 = true;
-        startInsEnemy3 = true;
-        startInsEnemy4 = true;
-    }
-
-    static EnemyInstantiate() {
-        counter1 = 0;
-        counter2 = 0;
-        counter3 = 0;
-        counter4 = 0;
-    }
+    public bool startInsEnemy4 = true;
 
     /// <summary>
     /// With nothing spawned here, every enemyIns starts null, and the first Update schedules each
