@@ -68,7 +68,7 @@ public static class Example
         }
 
         Console.WriteLine("8. Paged level selection");
-        LevelSelection();
+        PagedSelection();
         Wait(0.25f);
         foreach (string button in new[] { "next", "next", "next", "previous", "previous", "play" }) {
             ShowScreen();
@@ -132,7 +132,7 @@ public static class Example
         return player;
     }
 
-    public static LevelSelection LevelSelection() {
+    public static LevelSelection PagedSelection() {
         Load(1);
         return Script<LevelSelection>();
     }

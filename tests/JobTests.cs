@@ -140,7 +140,7 @@ public class JobTests
         Assert.Equal("level2", Application.loadedLevelName);
         Assert.Equal(0, PlayerPrefs.GetInt("clear"));
         Assert.DoesNotContain("Game Over", log.ToString());
-        LevelSelection();
+        PagedSelection();
         Wait(0.25f);
         Press("next");
         Press("play");
@@ -217,7 +217,7 @@ public class JobTests
     [Fact]
     public void PagedSelectionPlaysLevelOneAndAClearedLevel() {
         PlayerPrefs.SetInt("LoadFromLevelSelection", 1);
-        LevelSelection();
+        PagedSelection();
         Wait(0.25f);
         Assert.Equal("uLevel11", Engine.drawn[0].name);
         Screen.width = 400;
@@ -227,7 +227,7 @@ public class JobTests
         Assert.Equal(0, PlayerPrefs.GetInt("LoadFromLevelSelection"));
         Assert.Equal(2, Application.loadedLevel);
         PlayerPrefs.SetString("level3cleared", "true");
-        LevelSelection();
+        PagedSelection();
         Wait(0.25f);
         Press("next");
         Press("next");
@@ -238,7 +238,7 @@ public class JobTests
 
     [Fact]
     public void ALockedPageHasNoPlayButtonAndNextStopsAtTheLastPage() {
-        LevelSelection menu = LevelSelection();
+        LevelSelection menu = PagedSelection();
         Wait(0.25f);
         Assert.False(Drawn("previous"));
         Press("next");
